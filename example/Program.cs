@@ -1,0 +1,37 @@
+using System;
+using ZipUtils;
+
+namespace Example
+{
+    /// <summary>
+    /// Lists the entries of a zip file and, given an output folder, extracts it there.
+    /// </summary>
+    public static class Program
+    {
+        /// <summary>
+        /// Usage: Example &lt;zip file&gt; [output folder]
+        /// </summary>
+        public static int Main(string[] args)
+        {
+            if (args.Length < 1)
+            {
+                Console.WriteLine("Usage: Example <zip file> [output folder]");
+                return 1;
+            }
+
+            string[] entries = ZipHelper.GetFilesInZip(args[0]);
+            if (entries == null)
+                Console.WriteLine("The archive is empty.");
+            else
+                foreach (string entry in entries)
+                    Console.WriteLine(entry);
+
+            if (args.Length > 1)
+            {
+                ZipHelper.UncompressFilesInZip(args[0], args[1]);
+                Console.WriteLine("Extracted into " + args[1]);
+            }
+            return 0;
+        }
+    }
+}
