@@ -13,6 +13,8 @@ namespace Example
         /// </summary>
         public static int Main(string[] args)
         {
+            Console.WriteLine(SOLTATRO.Pa.Properties.Resources.kstidVersionFormat,
+                typeof(Program).Assembly.GetName().Version);
             if (args.Length < 1)
             {
                 Console.WriteLine("Usage: Example <zip file> [output folder]");
