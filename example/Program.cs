@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using ZipUtils;
 
 namespace Example
@@ -18,6 +19,12 @@ namespace Example
             if (args.Length < 1)
             {
                 Console.WriteLine("Usage: Example <zip file> [output folder]");
+                return 1;
+            }
+
+            if (!File.Exists(args[0]))
+            {
+                Console.WriteLine(SOLTATRO.Pa.Dialogs.Properties.Resources.kstidFileMissingMsg, args[0]);
                 return 1;
             }
 

@@ -15,6 +15,7 @@ namespace Tests
     public class ResourcesTests
     {
         [Theory]
+        [InlineData(typeof(SOLTATRO.Pa.Dialogs.Properties.Resources))]
         [InlineData(typeof(SOLTATRO.Pa.Properties.Resources))]
         public void EveryPropertyReturnsUsableResource(Type resources)
         {
